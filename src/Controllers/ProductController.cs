@@ -66,8 +66,8 @@ namespace EAD_Pro1.Controllers
                 {
                     HttpPostedFileBase file = Request.Files[0];
                     string fileName = Path.GetFileName(file.FileName);
-                    file.SaveAs(Server.MapPath("~\\images\\" + fileName));
-                    path = "~\\images\\" + fileName;
+                    file.SaveAs(Server.MapPath("~/images/" + fileName));
+                    path = "~/images/" + fileName;
                 }
                 repo.addProduct2(id, p1, category, path);
 
@@ -93,8 +93,8 @@ namespace EAD_Pro1.Controllers
                 {
                     HttpPostedFileBase file = Request.Files[0];
                     string fileName = Path.GetFileName(file.FileName);
-                    file.SaveAs(Server.MapPath("~\\images\\" + fileName));
-                    path = "~\\images\\" + fileName;
+                    file.SaveAs(Server.MapPath("~/images/" + fileName));
+                    path = "~/images/" + fileName;
                 }
                 repo.updateProduct2(id, p1, category, path);
 
