@@ -19,8 +19,6 @@ namespace Ninject
     {
         internal readonly Dictionary<Type, Func<object>> bindings = new Dictionary<Type, Func<object>>();
 
-        public IKernel Kernel => this;
-
         public BindingTo<T> Bind<T>() => new BindingTo<T>(this);
 
         // A bound type through its binding, an unbound concrete type through its constructor, nothing for the rest.
@@ -49,9 +47,9 @@ namespace Ninject
 
 namespace Ninject.Activation
 {
+    // The context that ToMethod's callback gets: here the kernel itself, as the caller reads nothing of it.
     public interface IContext
     {
-        IKernel Kernel { get; }
     }
 }
 
