@@ -26,6 +26,7 @@ namespace EAD_Pro1.Controllers
                 string uname= Session["Uname"].ToString();
                 repo.deleteCart(uname);
                 Session["Uname"] = null;
+                Session["Admin"] = null;
             }
             
             return RedirectToAction("index");

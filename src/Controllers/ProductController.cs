@@ -54,6 +54,10 @@ namespace EAD_Pro1.Controllers
         [HttpPost]
         public ActionResult addProduct1()
         {
+            if (Session["Admin"] == null)
+            {
+                return RedirectToAction("about", "User", new { message = "Please Login as Admin to change Products" });
+            }
 
             if (ModelState.IsValid)
             {
@@ -83,6 +87,10 @@ namespace EAD_Pro1.Controllers
         [HttpPost]
         public ActionResult updateProduct1()
         {
+            if (Session["Admin"] == null)
+            {
+                return RedirectToAction("about", "User", new { message = "Please Login as Admin to change Products" });
+            }
             if (ModelState.IsValid)
             {
                 int id = int.Parse(Request["i"]);
@@ -173,6 +181,10 @@ namespace EAD_Pro1.Controllers
         [HttpPost]
         public ActionResult deleteProduct1()
         {
+            if (Session["Admin"] == null)
+            {
+                return RedirectToAction("about", "User", new { message = "Please Login as Admin to change Products" });
+            }
             if (ModelState.IsValid)
             {
                 int id = int.Parse(Request["i"]);

@@ -62,11 +62,13 @@ namespace EAD_Pro1.Controllers
                 if(user == 1)
                 {
                     Session["Uname"] = name;
+                    Session["Admin"] = null;
                     return RedirectToAction("index", "Home");
                 }
                 else if(user == 2)
                 {
                     Session["Uname"] = name;
+                    Session["Admin"] = name;
                     return RedirectToAction("adminHome", "Product");
                 }
                 else
