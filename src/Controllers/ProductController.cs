@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using EAD_Pro1.Models;
@@ -8,6 +9,7 @@ namespace EAD_Pro1.Controllers
 {
     public class ProductController : Controller
     {
+        private static readonly string[] pictures = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
         private IUserRepository repo;
         public ProductController(IUserRepository u)
         {
@@ -68,8 +70,12 @@ namespace EAD_Pro1.Controllers
 
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
-                    HttpPostedFileBase file = Request.Files[0];
+                    HttpPostedFileBase file = Request.Files[i];
                     string fileName = Path.GetFileName(file.FileName);
+                    if (!pictures.Contains(Path.GetExtension(fileName).ToLower()))
+                    {
+                        return new HttpStatusCodeResult(400, "Only pictures can be uploaded");
+                    }
                     file.SaveAs(Server.MapPath("~/images/" + fileName));
                     path = "~/images/" + fileName;
                 }
@@ -99,8 +105,12 @@ namespace EAD_Pro1.Controllers
                 string path = null;
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
-                    HttpPostedFileBase file = Request.Files[0];
+                    HttpPostedFileBase file = Request.Files[i];
                     string fileName = Path.GetFileName(file.FileName);
+                    if (!pictures.Contains(Path.GetExtension(fileName).ToLower()))
+                    {
+                        return new HttpStatusCodeResult(400, "Only pictures can be uploaded");
+                    }
                     file.SaveAs(Server.MapPath("~/images/" + fileName));
                     path = "~/images/" + fileName;
                 }
