@@ -72,6 +72,10 @@ namespace EAD_Pro1.Controllers
                 {
                     HttpPostedFileBase file = Request.Files[i];
                     string fileName = Path.GetFileName(file.FileName);
+                    if (file.ContentLength == 0)
+                    {
+                        continue;
+                    }
                     if (!pictures.Contains(Path.GetExtension(fileName).ToLower()))
                     {
                         return new HttpStatusCodeResult(400, "Only pictures can be uploaded");
@@ -107,6 +111,10 @@ namespace EAD_Pro1.Controllers
                 {
                     HttpPostedFileBase file = Request.Files[i];
                     string fileName = Path.GetFileName(file.FileName);
+                    if (file.ContentLength == 0)
+                    {
+                        continue;
+                    }
                     if (!pictures.Contains(Path.GetExtension(fileName).ToLower()))
                     {
                         return new HttpStatusCodeResult(400, "Only pictures can be uploaded");

@@ -157,7 +157,7 @@ namespace EAD_Pro1.Models
 
                 p.Price = p1;
                 p.Category = c;
-                p.Path = f;
+                p.Path = f ?? p.Path;
                 db.SaveChanges();
             }
         }
