@@ -2,4 +2,4 @@ CREATE TABLE Users (Name TEXT PRIMARY KEY NOT NULL, Password TEXT);
 CREATE TABLE Admins (Name TEXT PRIMARY KEY NOT NULL, Password TEXT);
 CREATE TABLE Products (Id INTEGER PRIMARY KEY NOT NULL, Price TEXT, Category TEXT, Path TEXT);
 CREATE TABLE Carts (Id INTEGER PRIMARY KEY AUTOINCREMENT, Price TEXT, userName TEXT, ProdId INTEGER);
-INSERT INTO Admins (Name, Password) VALUES ('admin', 'admin123');
+INSERT INTO Admins (Name, Password) VALUES ('admin', 'AKFK08mnosTaIu0YzOm16aYlnKxK/kPgittRPcwdOBg+eg9Gd9Kovl8sDL+o1T23Kg==');

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Web.Helpers;
 
 namespace EAD_Pro1.Models
 {
@@ -11,6 +12,10 @@ namespace EAD_Pro1.Models
         {
             using (var db = new Database1Entities4())
             {
+                if (user.Password != null)
+                {
+                    user.Password = Crypto.HashPassword(user.Password);
+                }
                 db.Users.Add(user);
                 db.SaveChanges();
             }
@@ -43,7 +48,7 @@ namespace EAD_Pro1.Models
                 if (u != null)
                 {
 
-                    if (u.Password.Equals(p))
+                    if (Crypto.VerifyHashedPassword(u.Password, p))
                     {
                         return 1;
                     }
@@ -67,7 +72,7 @@ namespace EAD_Pro1.Models
             a = db.Admins.Find(name);
             if (a != null)
             {
-                if (a.Password.Equals(pwd))
+                if (Crypto.VerifyHashedPassword(a.Password, pwd))
                     return 1;
             }
             return 0;
