@@ -24,8 +24,7 @@ namespace EAD_Pro1.Models
         {
             using (var db = new Database1Entities4())
             {
-                User u = new User();
-                u = db.Users.Find(user);
+                User u = db.Users.Find(user);
                 if (u != null)
                 {
                     return true;
@@ -43,8 +42,7 @@ namespace EAD_Pro1.Models
             using (var db = new Database1Entities4())
             {
                 int val = 0;
-                User u = new User();
-                u = db.Users.Find(n);
+                User u = db.Users.Find(n);
                 if (u != null)
                 {
 
@@ -68,8 +66,7 @@ namespace EAD_Pro1.Models
 
         public int adLogin(string name, string pwd)
         {
-            Admin a = new Admin();
-            a = db.Admins.Find(name);
+            Admin a = db.Admins.Find(name);
             if (a != null)
             {
                 if (Crypto.VerifyHashedPassword(a.Password, pwd))
@@ -171,8 +168,7 @@ namespace EAD_Pro1.Models
         {
             using (var db = new Database1Entities4())
             {
-                Product p = new Product();
-                p = db.Products.Find(id);
+                Product p = db.Products.Find(id);
                 string cost = p.Price;
                 Cart c1 = new Cart();
                 c1.Price = cost;
